@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine is static: no test runs beside another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Plays the example's scenes through the host class, as a player would, and keeps what the
+// player would see or hear (Lines) and the log.
+public static class Game
+{
+	public static List<string> Lines = new List<string>();
+	public static StringWriter Log;
+	static readonly string prefs = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
+
+	public static void Start(string scene = "MainMenu")
+	{
+		File.Delete(prefs);
+		Restart(scene);
+	}
+
+	// Starts the program again, keeping what it saved.
+	public static void Restart(string scene = "MainMenu")
+	{
+		Host.Reset();
+		Lines.Clear();
+		Host.Output = Lines.Add;
+		Host.Log = Log = new StringWriter();
+		Host.UsePrefs(prefs);
+		Scenes.Register();
+		Assert.True(Host.Load(scene));
+	}
+
+	public static void Do(params string[] commands)
+	{
+		foreach (string command in commands) Assert.True(Commands.Do(command), command);
+	}
+
+	public static GameObject Find(string name) { return GameObject.Find(name); }
+}

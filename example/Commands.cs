@@ -66,8 +66,10 @@ public static class Commands
 			string line = Path(o) + " [" + o.tag + "] " + o.transform.position;
 			UILabel label = o.GetComponent<UILabel>();
 			UISlider slider = o.GetComponent<UISlider>();
+			Camera camera = o.GetComponent<Camera>();
 			if (label != null) line += " \"" + label.text + "\"";
 			if (slider != null) line += " value " + slider.sliderValue.ToString("0.00", CultureInfo.InvariantCulture);
+			if (camera != null) line += " field of view " + camera.fieldOfView;
 			Host.Output(line);
 		}
 		Host.DrawGizmos();

@@ -6,6 +6,7 @@ public static partial class Scenes
 	public static void Register()
 	{
 		Host.AddScene("MainMenu", MainMenu);
+		Host.AddScene("GamePlay", GamePlay);
 	}
 
 	static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)

@@ -32,6 +32,24 @@ public static class Game
 		Assert.True(Host.Load(scene));
 	}
 
+	// From the main menu's Play, with sound and music on, to the battle's first frame.
+	public static void Play()
+	{
+		Start();
+		Do("click Play", "wait 0.2");
+		Assert.Equal("GamePlay", Application.loadedLevelName);
+	}
+
+	// What an enemy's attack or a pickup sends to the GamePlayController.
+	public static void Send(string message, float value)
+	{
+		GameObject.FindGameObjectWithTag("GamePlayController").SendMessage(message, value, SendMessageOptions.RequireReceiver);
+	}
+
+	public static float Slider(string name) { return Find(name).GetComponent<UISlider>().sliderValue; }
+
+	public static int Count(string line) { return Lines.FindAll(l => l == line).Count; }
+
 	public static void Do(params string[] commands)
 	{
 		foreach (string command in commands) Assert.True(Commands.Do(command), command);

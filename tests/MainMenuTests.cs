@@ -58,9 +58,10 @@ public class MainMenuTests
 		Assert.Equal(1 / 3f, progress.sliderValue, 3);
 		Game.Do("wait 0.03");
 		Assert.Equal(2 / 3f, progress.sliderValue, 3);
+		Assert.DoesNotContain("scene GamePlay", Game.Lines);
 		Game.Do("wait 0.03");
 		Assert.Equal(1, progress.sliderValue, 3);
-		Assert.Equal("no scene 1 to load", Game.Lines[Game.Lines.Count - 1]);
+		Assert.Contains("scene GamePlay", Game.Lines);
 	}
 
 	[Fact]

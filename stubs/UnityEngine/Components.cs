@@ -1,5 +1,6 @@
-// Stand-in for Unity 4's UnityEngine (not the engine): sound, animation and rigid bodies. Sound is
-// a line on the host's output; every clip is blank and 1 s long; bodies move plainly.
+// Stand-in for Unity 4's UnityEngine (not the engine): sound, animation, rigid bodies, the camera and
+// ray casts. Sound is a line on the host's output; every clip is blank and 1 s long; bodies move
+// plainly; rays meet sphere colliders.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -105,6 +106,55 @@ namespace UnityEngine
 				velocity = Vector3.zero;
 			}
 			transform.position = p;
+		}
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60;
+
+		// The active camera tagged MainCamera.
+		public static Camera main
+		{
+			get
+			{
+				GameObject o = GameObject.FindGameObjectWithTag("MainCamera");
+				return o == null ? null : o.GetComponent<Camera>();
+			}
+		}
+	}
+
+	public class Collider : Component { }
+
+	public class SphereCollider : Collider
+	{
+		public float radius = 0.5f;
+	}
+
+	public struct RaycastHit
+	{
+		public Collider collider;
+		public float distance;
+	}
+
+	public static class Physics
+	{
+		// The nearest active sphere collider that the ray meets.
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
+		{
+			hitInfo = new RaycastHit { distance = float.MaxValue };
+			Vector3 d = direction * (1 / direction.magnitude);
+			foreach (GameObject o in Host.objects)
+			{
+				SphereCollider s = o.activeInHierarchy ? o.GetComponent<SphereCollider>() : null;
+				if (s == null) continue;
+				Vector3 m = origin - s.transform.position;
+				float b = Vector3.Dot(m, d), c = Vector3.Dot(m, m) - s.radius * s.radius, disc = b * b - c;
+				if (disc < 0 || (c > 0 && b > 0)) continue;
+				float t = System.Math.Max(0, -b - (float)System.Math.Sqrt(disc));
+				if (t < hitInfo.distance) hitInfo = new RaycastHit { collider = s, distance = t };
+			}
+			return hitInfo.collider != null;
 		}
 	}
 }

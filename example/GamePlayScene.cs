@@ -18,12 +18,15 @@ public static partial class Scenes
 
 		GameObject view = Make("Player", null, 0, 1.7f, 0);
 		view.tag = "Player";
+		view.AddComponent<PlayerController>();
 		GameObject eye = Make("Main Camera", view);
 		eye.tag = "MainCamera";
 		eye.AddComponent<Camera>();
 		GameObject weapons = Make("WeaponManager", eye);
 		weapons.tag = "WeaponManager";
-		foreach (string weapon in new[] { "Gun", "MachineGun", "RocketLauncher" }) Make(weapon, weapons);
+		WeaponManager manager = weapons.AddComponent<WeaponManager>();
+		manager.weapons = new[] { Make("Gun", weapons), Make("MachineGun", weapons), Make("RocketLauncher", weapons) };
+		manager.rocketLauncher = manager.weapons[2];
 
 		Make("OurAdController").AddComponent<OurAdController>();
 		Make("AdmobVNTISObject").AddComponent<AdmobVNTIS>();

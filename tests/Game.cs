@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -45,6 +46,19 @@ public static class Game
 	{
 		GameObject.FindGameObjectWithTag("GamePlayController").SendMessage(message, value, SendMessageOptions.RequireReceiver);
 	}
+
+	// Drags the view onto an enemy's zone (Head, Body, Legs) or centre, then shoots once.
+	public static void ShootAt(GameObject enemy, string zone = null)
+	{
+		Transform view = Find("Player").transform, target = enemy.transform;
+		foreach (ApplyDamageToRoot z in enemy.transform.GetComponentsInChildren<ApplyDamageToRoot>()) if (z.name == zone) target = z.transform;
+		Vector3 d = target.position - view.position, now = view.rotation.eulerAngles;
+		double yaw = Math.Atan2(d.x, d.z) * 180 / Math.PI, pitch = -Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z)) * 180 / Math.PI;
+		Host.Drag((float)Turn(yaw - now.y), -(float)Turn(pitch - now.x));
+		Do("click Shoot");
+	}
+
+	static double Turn(double degrees) { return ((degrees % 360) + 540) % 360 - 180; }
 
 	public static float Slider(string name) { return Find(name).GetComponent<UISlider>().sliderValue; }
 

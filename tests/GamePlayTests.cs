@@ -11,8 +11,7 @@ public class GamePlayTests
 	{
 		Game.Play();
 		GameObject view = Game.Find("Player");
-		view.transform.rotation = Quaternion.Euler(0, 30, 0);
-		Game.Do("click Player2");
+		Game.Do("drag 30 0", "click Player2");
 		Assert.Equal(Game.Find("Player2Position").transform.position, view.transform.position);
 		Assert.Equal(Game.Find("Player2Position").transform.rotation, view.transform.rotation);
 		Assert.Equal(30, Game.Find("Player1Position").transform.rotation.eulerAngles.y, 3);

@@ -31,7 +31,7 @@ public static partial class Scenes
 		drop.enemyAttached.rigidbody.useGravity = false;
 		drop.enemyAttached.SetActive(true);
 		waves.wave1ParacuteEnemy1 = new[] { Hidden(parachute) };
-		waves.wave2 = new[] { Soldier("Marine_Troop_RocketGun", Make("C"), positions[1], Spot(-4, 30), Spot(-4, 60)), Tank(positions[1]) };
+		waves.wave2 = new[] { Soldier("Marine_Troop_RocketGun", Make("C"), positions[1], Spot(-4, 30), Spot(-4, 60)), Tank(positions[3]) };
 		waves.wave3 = new[] { Soldier("Marine_Troop_gun", Make("E"), positions[3], Spot(12, 26), Spot(12, 60)) };
 		waves.wave4 = new[] { Soldier("Marine_Troop_rifle", Make("D"), positions[2], Spot(4, 30), null) };
 		waves.wave5 = new[] { Soldier("Marine_Troop_gun", Make("G"), positions[0], Spot(-12, 30), Spot(-12, 60)) };

@@ -110,19 +110,19 @@ public class EnemyControllerTank : MonoBehaviour
 	{
 		if(targetToLookAt.name == "Player1Position")
 		{
-			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("Player1Damaged",0.3,SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("Player1Damaged",0.3f,SendMessageOptions.DontRequireReceiver);
 		}
 		else if(targetToLookAt.name == "Player2Position")
 		{
-			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("Player2Damaged",0.3,SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("Player2Damaged",0.3f,SendMessageOptions.DontRequireReceiver);
 		}
 		else if(targetToLookAt.name == "Player3Position")
 		{
-			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("Player3Damaged",0.3,SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("Player3Damaged",0.3f,SendMessageOptions.DontRequireReceiver);
 		}
 		else if(targetToLookAt.name == "Player4Position")
 		{
-			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("Player4Damaged",0.3,SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("Player4Damaged",0.3f,SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

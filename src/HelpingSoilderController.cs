@@ -29,7 +29,7 @@ public class HelpingSoilderController : MonoBehaviour
 			
 			if(tempObjectArray.Length > 0)
 			{
-				targetToAttack = tempObjectArray[UnityEngine.Random.Range(0,tempObjectArray.Length-1)];
+				targetToAttack = tempObjectArray[UnityEngine.Random.Range(0,tempObjectArray.Length)];
 				selfMode = helperMode.Attacking;
 			}
 		}

@@ -58,6 +58,27 @@ public static class Game
 		Do("click Shoot");
 	}
 
+	// Rockets the wave's enemies still standing until the next wave comes or the level is up.
+	public static void KillWave()
+	{
+		while (Find("RocketLauncher") == null) Do("click ChangeWeapon");
+		int wave = WaveController.presentWave;
+		for (int round = 0; round < 20 && WaveController.presentWave == wave && Time.timeScale == 1; round++)
+		{
+			List<GameObject> alive = new List<GameObject>();
+			foreach (GameObject o in Host.Objects)
+				if (o.activeInHierarchy && o.tag != "Wave1Killed" && (o.GetComponent<EnemyDamage>() != null || o.GetComponent<EnemyControllerTank>() != null)) alive.Add(o);
+			foreach (GameObject enemy in alive) ShootAt(enemy, "Body");
+			Do("wait 0.5");
+		}
+	}
+
+	public static GameObject Enemy(string parent, string name)
+	{
+		foreach (GameObject o in Host.Objects) if (o.name == name && o.transform.parent != null && o.transform.parent.name == parent) return o;
+		return null;
+	}
+
 	static double Turn(double degrees) { return ((degrees % 360) + 540) % 360 - 180; }
 
 	public static float Slider(string name) { return Find(name).GetComponent<UISlider>().sliderValue; }

@@ -3,24 +3,18 @@ using Xunit;
 
 public class WeaponTests
 {
-	static GameObject Enemy(string parent, string name)
-	{
-		foreach (GameObject o in Host.Objects) if (o.name == name && o.transform.parent != null && o.transform.parent.name == parent) return o;
-		return null;
-	}
-
 	[Fact]
 	public void AHeadShotKillsAtOnceABodyShotAfterTwoALegShotAfterThree()
 	{
 		Game.Play();
-		GameObject rifle = Enemy("B", "Marine_Troop_rifle"), gun = Enemy("A", "Marine_Troop_gun");
+		GameObject rifle = Game.Enemy("B", "Marine_Troop_rifle"), gun = Game.Enemy("A", "Marine_Troop_gun");
 		Game.ShootAt(rifle, "Body");
 		Assert.Equal("Wave1", rifle.tag);
 		Game.ShootAt(rifle, "Body");
 		Assert.Equal("Wave1Killed", rifle.tag);
 		Assert.Equal("sound KillSound (Marine_Troop_rifle)", Game.Lines[Game.Lines.Count - 1]);
 		Game.Do("wait 0.1");
-		Assert.Null(Enemy("B", "Marine_Troop_rifle"));
+		Assert.Null(Game.Enemy("B", "Marine_Troop_rifle"));
 		Assert.Equal("1", Game.Find("Killed").GetComponent<UILabel>().text);
 
 		Game.Do("wait 5");
@@ -35,7 +29,7 @@ public class WeaponTests
 		Assert.Equal("2", Game.Find("Killed").GetComponent<UILabel>().text);
 
 		Game.Do("wait 1");
-		GameObject dropped = Enemy("Drop", "Marine_Troop_gun");
+		GameObject dropped = Game.Enemy("Drop", "Marine_Troop_gun");
 		Game.ShootAt(dropped, "Head");
 		Assert.Equal("Wave1Killed", dropped.tag);
 		Game.Do("drag 0 40", "click Shoot", "wait 0.1");
@@ -47,10 +41,10 @@ public class WeaponTests
 	{
 		Game.Play();
 		Game.Do("click ChangeWeapon", "click ChangeWeapon");
-		Game.ShootAt(Enemy("B", "Marine_Troop_rifle"), "Legs");
+		Game.ShootAt(Game.Enemy("B", "Marine_Troop_rifle"), "Legs");
 		Game.Do("wait 6");
-		Game.ShootAt(Enemy("A", "Marine_Troop_gun"), "Legs");
-		Game.ShootAt(Enemy("Drop", "Marine_Troop_gun"), "Legs");
+		Game.ShootAt(Game.Enemy("A", "Marine_Troop_gun"), "Legs");
+		Game.ShootAt(Game.Enemy("Drop", "Marine_Troop_gun"), "Legs");
 		Game.Do("wait 6");
 		GameObject tank = Game.Find("Tank");
 		Assert.Equal("3", Game.Find("Killed").GetComponent<UILabel>().text);

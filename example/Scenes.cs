@@ -7,6 +7,7 @@ public static partial class Scenes
 	{
 		Host.AddScene("MainMenu", MainMenu);
 		Host.AddScene("GamePlay", GamePlay);
+		Host.AddScene("Equipment", Equipment);
 	}
 
 	static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)

@@ -101,7 +101,7 @@ namespace UnityEngine
 		}
 	}
 
-	// Kept in the host's PlayerPrefs file, one "key=value" a line, written at every change.
+	// Kept in the host's PlayerPrefs file, one "key=value" a line, written when a value changes.
 	public static class PlayerPrefs
 	{
 		public static int GetInt(string key)
@@ -112,6 +112,8 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value)
 		{
+			int old;
+			if (Host.prefs.TryGetValue(key, out old) && old == value) return;
 			Host.prefs[key] = value;
 			if (Host.PrefsFile == null) return;
 			List<string> lines = new List<string>();

@@ -9,7 +9,7 @@ public class BgMusicSetting : MonoBehaviour
 		// Runs only when the saved BGSound value is 1. An unset key reads as 0.
 		if (PlayerPrefs.GetInt ("BGSound") == 1) {
 				audioSource.Play ();
-				audioSource.volume=0;
+				audioSource.volume=1;
 		}
 	}
 	

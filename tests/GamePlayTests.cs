@@ -145,13 +145,13 @@ public class GamePlayTests
 	}
 
 	[Fact]
-	public void TheBattleStartsWithAdsTheOpeningGateAndSilentMusic()
+	public void TheBattleStartsWithAdsTheOpeningGateAndAudibleMusic()
 	{
 		Game.Play();
 		int start = Game.Lines.IndexOf("scene GamePlay");
 		Assert.Equal(new[] { "ad Heyzap started", "ad Admob banner hidden" }, Game.Lines.GetRange(start + 1, 2));
 		Assert.Equal(1, Game.Count("play BattleMusic (BgMusic)"));
-		Assert.Equal(0, Game.Find("BgMusic").GetComponent<AudioSource>().volume);
+		Assert.Equal(1, Game.Find("BgMusic").GetComponent<AudioSource>().volume);
 		Assert.Equal(1, Game.Count("sound GateOpening (StartGate)"));
 		Game.Do("wait 1.9");
 		Assert.NotNull(Game.Find("StartGate"));

@@ -20,7 +20,7 @@ public class EnemyControllerTank : MonoBehaviour
 	private bool attackTarget;
 	public float timeToAttackAgain;
 	private float timer;
-	public EnemyControllerTank.enemyState presentState;
+	public enemyState presentState;
 	public float tankDamageOnTarget = 0.5f;
 	public bool runningPlayer;
 	public bool KilledStatusOfEnemy;

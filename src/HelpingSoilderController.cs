@@ -3,7 +3,7 @@ using System.Collections;
 
 public class HelpingSoilderController : MonoBehaviour 
 {
-	private HelpingSoilderController.helperMode selfMode;
+	private helperMode selfMode;
 	public enum helperMode
 	{
 		Attacking,

@@ -60,10 +60,10 @@ public class PlaySound : MonoBehaviour {
 		
 		// All four buttons share MyClick, which tells them apart only by GameObject name, so these
 		// four objects need distinct names.
-		UIEventListener.Get(soundOnButton).onClick += new UIEventListener.VoidDelegate(MyClick);
-		UIEventListener.Get(soundOffButton).onClick += new UIEventListener.VoidDelegate(MyClick);		
-		UIEventListener.Get(BGMusicOn).onClick += new UIEventListener.VoidDelegate(MyClick);
-		UIEventListener.Get(BGMusicOff).onClick += new UIEventListener.VoidDelegate(MyClick);
+		UIEventListener.Get(soundOnButton).onClick += MyClick;
+		UIEventListener.Get(soundOffButton).onClick += MyClick;		
+		UIEventListener.Get(BGMusicOn).onClick += MyClick;
+		UIEventListener.Get(BGMusicOff).onClick += MyClick;
 	}
 	
 	void MyClick(GameObject GO)

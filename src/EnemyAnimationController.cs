@@ -20,13 +20,13 @@ public class EnemyAnimationController : MonoBehaviour
 	public AudioClip[] audioClips;
 	
 	private bool  playOnce;
-	private bool emenyStateSetOnce;
+	private bool enemyStateSetOnce;
 	public enemyState enemyPresentState;
 
 	void Start ()
 	{
 		playOnce = false;
-		emenyStateSetOnce = false;
+		enemyStateSetOnce = false;
 		
 		eControllerScript = this.gameObject.GetComponent<EnemyController>();
 		eDamage =this.gameObject.GetComponent<EnemyDamage>();
@@ -59,9 +59,9 @@ public class EnemyAnimationController : MonoBehaviour
 				
 				// The pose is picked once, when the controller first leaves Runing.
 				// Random.Range(0,2) gives 0 or 1 with equal odds.
-				if (eControllerScript.presentState != "Runing" && !emenyStateSetOnce) 
+				if (eControllerScript.presentState != "Runing" && !enemyStateSetOnce) 
 				{
-					emenyStateSetOnce = true;
+					enemyStateSetOnce = true;
 					int temp = Random.Range (0,2);
 					Debug.Log(""+temp);
 					if(temp ==1)

@@ -317,11 +317,11 @@ public class GamePlayController : MonoBehaviour
 		
 		else if(tempGO.name == ImageCaptureButton.name)
 		{
-			Application.CaptureScreenshot("Image"+imagecouter, 4);
-            imagecouter++;
+			Application.CaptureScreenshot("Image"+imageCounter, 4);
+            imageCounter++;
 		}
 	}
-	static int imagecouter =0;
+	static int imageCounter =0;
 	private void MyPress (GameObject tempGO, bool ispressed) 
 	{
 	    if (ispressed) 
